@@ -66,8 +66,8 @@ namespace AutomationMachine.GUI
                 if (AMSplashScreen.MySplashScreen != null)
                     AMSplashScreen.SetLabelText("Checking compatibility...");
                     
-                // If this check throws, the splash screen is never closed by this method and the
-                // variables below are never set.
+                // If this check throws, the variables below are never set; the catch closes the
+                // splash before the error box.
                 UIDataController.Controller.Manager.CheckFilesStructure();
                     
                 if (AMSplashScreen.MySplashScreen != null)
@@ -87,6 +87,8 @@ namespace AutomationMachine.GUI
             }
             catch (Exception ex)
             {
+                if (AMSplashScreen.MySplashScreen != null)
+                    AMSplashScreen.CloseSplash();
                 AMMessageBox.ShowErrorMessage(ex);
             }
         }

@@ -26,8 +26,10 @@ namespace AutomationMachine.GUI
 
             Application.EnableVisualStyles();
             // The app is DPI-unaware and GDI-scaled, which fits the fixed 6x13 scaling used in
-            // MainForm.
+            // MainForm. The call exists only on .NET Core 3.0 and later, not on net48.
+#if NETCOREAPP3_0_OR_GREATER
             Application.SetHighDpiMode(HighDpiMode.DpiUnawareGdiScaled);
+#endif
             Application.SetCompatibleTextRenderingDefault(false);
 
             AMSplashScreen.ShowSplashScreen();

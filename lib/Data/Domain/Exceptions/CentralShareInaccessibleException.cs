@@ -1,0 +1,11 @@
+using System;
+
+namespace AutomationMachine.Data.Domain.Exceptions
+{
+    public class CentralShareInaccessibleException : Exception
+    {
+        public CentralShareInaccessibleException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+}
