@@ -159,18 +159,6 @@ namespace Telerik.WinControls.UI
         {
             TextRenderer.DrawText(graphics, Text, Font, ClientRectangle, ForeColor, TextFormatFlags.VerticalCenter);
         }
-
-        protected override void OnTextChanged(System.EventArgs e)
-        {
-            Invalidate();
-            base.OnTextChanged(e);
-        }
-
-        protected override void OnEnabledChanged(System.EventArgs e)
-        {
-            Invalidate();
-            base.OnEnabledChanged(e);
-        }
     }
 
     public class RadForm : Form

@@ -20,6 +20,7 @@ namespace AutomationMachine.UI.Controls
 
         public static void ShowSplashScreen()
         {
+            SplashShown.Reset();
             var thread = new Thread(RunSplashScreen) { IsBackground = true, Name = "Splash" };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -37,8 +38,6 @@ namespace AutomationMachine.UI.Controls
         public static void CloseSplash()
         {
             var splash = MySplashScreen;
-            MySplashScreen = null;
-            SplashShown.Reset();
             splash.Invoke(new Action(splash.Close));
         }
 
@@ -60,6 +59,11 @@ namespace AutomationMachine.UI.Controls
             {
                 MySplashScreen = splash;
                 SplashShown.Set();
+            };
+            splash.FormClosed += (sender, e) =>
+            {
+                if (MySplashScreen == splash)
+                    MySplashScreen = null;
             };
             Application.Run(splash);
         }

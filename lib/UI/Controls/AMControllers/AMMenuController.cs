@@ -42,7 +42,10 @@ namespace AutomationMachine.UI.Controls.AMControllers
                 "F5 refreshes the environment from disk." + Environment.NewLine + "Ctrl+S saves the changed settings." + Environment.NewLine + "Ctrl+Q reverts them.",
                 "Help", MessageBoxButtons.OK, RadMessageIcon.Info);
             window.NotificationsControl.Click += (sender, e) => ShowNotifications();
+            // A window starts with nothing pending and no notifications.
             _pendingValues.Clear();
+            _notifications.Clear();
+            _unreadNotifications = 0;
             UpdateSaveUndo();
         }
 
