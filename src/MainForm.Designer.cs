@@ -73,9 +73,7 @@ namespace AutomationMachine.GUI
             this.statusStrip1 = new Telerik.WinControls.UI.RadStatusStrip();
             this.lblStatusInfo = new Telerik.WinControls.UI.RadLabelElement();
             this.SuspendLayout();
-            // 
             // panel1
-            // 
             this.panel1.Controls.Add(this.pictureBox1);
             this.panel1.Controls.Add(this.labelNotifications);
             this.panel1.Controls.Add(this.buttonNotification);
@@ -84,65 +82,47 @@ namespace AutomationMachine.GUI
             this.panel1.Controls.Add(this.buttonHelp);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel1.Size = new System.Drawing.Size(1000, 50);
-            // 
             // pictureBox1
-            // 
             this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Left;
             this.pictureBox1.Image = global::AutomationMachine.GUI.Properties.Resources.logo_258x50_white;
             this.pictureBox1.Size = new System.Drawing.Size(258, 50);
-            // 
             // labelNotifications
-            // 
             this.labelNotifications.Dock = System.Windows.Forms.DockStyle.Right;
             this.labelNotifications.ForeColor = System.Drawing.Color.White;
             this.labelNotifications.Size = new System.Drawing.Size(24, 50);
             this.labelNotifications.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
             // buttonNotification
-            // 
             this.buttonNotification.Dock = System.Windows.Forms.DockStyle.Right;
             this.buttonNotification.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.buttonNotification.Image = global::AutomationMachine.GUI.Properties.Resources.bell;
             this.buttonNotification.Size = new System.Drawing.Size(50, 50);
             this.toolTip1.SetToolTip(this.buttonNotification, "Notifications");
-            // 
             // refreshControl
-            // 
             this.refreshControl.Dock = System.Windows.Forms.DockStyle.Right;
             this.refreshControl.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.refreshControl.Image = global::AutomationMachine.GUI.Properties.Resources.refresh;
             this.refreshControl.Size = new System.Drawing.Size(50, 50);
             this.toolTip1.SetToolTip(this.refreshControl, "Refresh environment (F5)");
-            // 
             // buttonControl
-            // 
             this.buttonControl.Dock = System.Windows.Forms.DockStyle.Right;
             this.buttonControl.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.buttonControl.Size = new System.Drawing.Size(50, 50);
             this.toolTip1.SetToolTip(this.buttonControl, "Settings");
-            // 
             // buttonHelp
-            // 
             this.buttonHelp.Dock = System.Windows.Forms.DockStyle.Right;
             this.buttonHelp.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.buttonHelp.Size = new System.Drawing.Size(50, 50);
             this.toolTip1.SetToolTip(this.buttonHelp, "Help");
-            // 
             // splitContainer1
-            // 
             this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer1.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.splitContainer1.Panel1.Controls.Add(this.panelMenu);
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
             this.splitContainer1.Size = new System.Drawing.Size(1000, 576);
             this.splitContainer1.SplitterDistance = 180;
-            // 
             // panelMenu
-            // 
             this.panelMenu.Dock = System.Windows.Forms.DockStyle.Fill;
-            // 
             // splitContainer2
-            // 
             this.splitContainer2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer2.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
             this.splitContainer2.Panel1.Controls.Add(this.splitContainerAddInfo);
@@ -153,104 +133,72 @@ namespace AutomationMachine.GUI
             this.splitContainer2.Panel2.Controls.Add(this.panelContextMenu);
             this.splitContainer2.Size = new System.Drawing.Size(816, 576);
             this.splitContainer2.SplitterDistance = 616;
-            // 
             // splitContainerAddInfo
-            // 
             this.splitContainerAddInfo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainerAddInfo.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.splitContainerAddInfo.Panel1.Controls.Add(this.panelContents);
             this.splitContainerAddInfo.Panel2.Controls.Add(this.panelMetadata);
             this.splitContainerAddInfo.Size = new System.Drawing.Size(616, 480);
             this.splitContainerAddInfo.SplitterDistance = 380;
-            // 
             // panelContents
-            // 
             this.panelContents.Dock = System.Windows.Forms.DockStyle.Fill;
-            // 
             // panelMetadata
-            // 
             this.panelMetadata.Dock = System.Windows.Forms.DockStyle.Fill;
-            // 
             // dashboardMultipleSelectionLabel
-            // 
             this.dashboardMultipleSelectionLabel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.dashboardMultipleSelectionLabel.Size = new System.Drawing.Size(616, 20);
             this.dashboardMultipleSelectionLabel.Visible = false;
-            // 
             // labelLoading
-            // 
             this.labelLoading.Dock = System.Windows.Forms.DockStyle.Top;
             this.labelLoading.Size = new System.Drawing.Size(616, 20);
             this.labelLoading.Text = "Loading environment...";
             this.labelLoading.Visible = false;
-            // 
             // panelSpacer
-            // 
             this.panelSpacer.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelSpacer.Size = new System.Drawing.Size(616, 6);
-            // 
             // panelDestination
-            // 
             this.panelDestination.Controls.Add(this.labelDestination);
             this.panelDestination.Controls.Add(this.panelSaveUndo);
             this.panelDestination.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelDestination.Size = new System.Drawing.Size(616, 40);
-            // 
             // labelDestination
-            // 
             this.labelDestination.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelDestination.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F);
             this.labelDestination.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
             // panelSaveUndo
-            // 
             this.panelSaveUndo.Controls.Add(this.buttonSave);
             this.panelSaveUndo.Controls.Add(this.buttonUndo);
             this.panelSaveUndo.Dock = System.Windows.Forms.DockStyle.Right;
             this.panelSaveUndo.Size = new System.Drawing.Size(180, 40);
-            // 
             // buttonSave
-            // 
             this.buttonSave.Enabled = false;
             this.buttonSave.Image = global::AutomationMachine.GUI.Properties.Resources.save_disabled;
             this.buttonSave.Location = new System.Drawing.Point(4, 6);
             this.buttonSave.Size = new System.Drawing.Size(84, 28);
             this.buttonSave.Text = "Save";
-            // 
             // buttonUndo
-            // 
             this.buttonUndo.Enabled = false;
             this.buttonUndo.Image = global::AutomationMachine.GUI.Properties.Resources.undo_disabled;
             this.buttonUndo.Location = new System.Drawing.Point(92, 6);
             this.buttonUndo.Size = new System.Drawing.Size(84, 28);
             this.buttonUndo.Text = "Undo";
-            // 
             // panelContextMenu
-            // 
             this.panelContextMenu.Controls.Add(this.actionMenuListView);
             this.panelContextMenu.Controls.Add(this.label1);
             this.panelContextMenu.Dock = System.Windows.Forms.DockStyle.Fill;
-            // 
             // actionMenuListView
-            // 
             this.actionMenuListView.Dock = System.Windows.Forms.DockStyle.Fill;
-            // 
             // label1
-            // 
             this.label1.Dock = System.Windows.Forms.DockStyle.Top;
             this.label1.Size = new System.Drawing.Size(196, 40);
             this.label1.Text = "Actions";
             this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
             // statusStrip1
-            // 
             this.statusStrip1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.statusStrip1.ForeColor = System.Drawing.Color.White;
             this.statusStrip1.Items.Add(this.lblStatusInfo);
             this.statusStrip1.Size = new System.Drawing.Size(1000, 24);
-            // 
             // MainForm
-            // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 650);

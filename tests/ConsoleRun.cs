@@ -51,7 +51,7 @@ namespace AutomationMachine.GUI.Tests
         {
             Environment.SetEnvironmentVariable("am_env_files", null);
             Console.SetOut(Output);
-            _thread = new Thread(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { args }));
+            _thread = new Thread(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, new object[] { args })) { IsBackground = true };
             _thread.SetApartmentState(ApartmentState.STA);
             _thread.Start();
         }
@@ -78,7 +78,7 @@ namespace AutomationMachine.GUI.Tests
         {
             for (var i = 0; i < 300; i++)
             {
-                var form = OpenForms().FirstOrDefault(f => f.Visible && f.IsHandleCreated && match(f));
+                var form = OpenForms().LastOrDefault(f => f.Visible && f.IsHandleCreated && match(f));
                 if (form != null)
                     return form;
                 Thread.Sleep(100);
@@ -88,14 +88,17 @@ namespace AutomationMachine.GUI.Tests
 
         protected void OnUi(Action action) => MainWindow.Invoke(action);
 
+        protected T OnUi<T>(Func<T> read) => (T)MainWindow.Invoke(read);
+
         protected static void Close(Form form) => form.Invoke(new Action(form.Close));
 
         protected void Press(Keys keys) => OnUi(() => Call(MainWindow, typeof(MainForm), "ProcessCmdKey", new Message(), keys));
 
         /// <summary>
-        /// Clicks as the mouse does; a click that opens a modal box does not block the test.
+        /// Clicks as the mouse does, without waiting, so that a click that opens a modal box does not
+        /// block the test. Mono may run it after a later OnUi: wait for its effect.
         /// </summary>
-        protected static void Click(Control control) => control.BeginInvoke(new Action(() => Call(control, typeof(Control), "OnClick", EventArgs.Empty)));
+        protected void Click(Control control) => MainWindow.BeginInvoke(new Action(() => Call(control, typeof(Control), "OnClick", EventArgs.Empty)));
 
         protected static T Find<T>(Control root) where T : Control =>
             root.Controls.OfType<T>().FirstOrDefault() ?? root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
@@ -107,7 +110,8 @@ namespace AutomationMachine.GUI.Tests
         {
             try
             {
-                return Application.OpenForms.Cast<Form>().ToArray();
+                // Mono can keep a disposed form in the list.
+                return Application.OpenForms.Cast<Form>().Where(f => !f.IsDisposed).ToArray();
             }
             catch (InvalidOperationException)
             {

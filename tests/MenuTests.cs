@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using AutomationMachine.UI.Controls.AMControllers.AMControllerInterfaces;
 using Telerik.WinControls.UI;
@@ -78,8 +79,7 @@ namespace AutomationMachine.GUI.Tests
             WriteEnvironment(EnvironmentId, "Renamed environment", "1", "Information");
             OnUi(() => actions.SelectedIndex = 0);
             Click(actions);
-            OnUi(() => { });
-            Assert.Contains("Renamed environment", Window.ContentControl.Controls[0].Text);
+            Assert.True(SpinWait.SpinUntil(() => OnUi(() => Window.ContentControl.Controls[0].Text.Contains("Renamed environment")), 5000));
         }
 
         [Fact]
@@ -88,16 +88,15 @@ namespace AutomationMachine.GUI.Tests
             Start();
             WaitForMainForm();
             Click(Window.SettingsControl);
-            OnUi(() => { });
-            Assert.Equal("Settings", Window.DestinationControl.Text);
+            Assert.True(SpinWait.SpinUntil(() => Window.DestinationControl.Text == "Settings", 5000));
             Click(Window.HelpControl);
             Close(WaitForForm(f => f.Text == "Help"));
             Press(Keys.F5);
             Assert.Equal("1", Window.NotificationsLabel.Text);
             Click(Window.NotificationsControl);
             Close(WaitForForm(f => f.Text == "Notifications"));
-            OnUi(() => { });
-            Assert.Equal(string.Empty, Window.NotificationsLabel.Text);
+            // The count is cleared once the box's modal loop has returned.
+            Assert.True(SpinWait.SpinUntil(() => Window.NotificationsLabel.Text == string.Empty, 5000));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using AutomationMachine.UI.Controls;
 using AutomationMachine.UI.Data;
@@ -67,8 +68,10 @@ namespace AutomationMachine.GUI.Tests
             Start();
             var box = WaitForForm(f => f.Text == "Error");
             Assert.Null(AMSplashScreen.MySplashScreen);
+            var shown = new ManualResetEventSlim();
+            WaitForForm(f => f is MainForm).Shown += (sender, e) => shown.Set();
             Close(box);
-            WaitForForm(f => f is MainForm);
+            Assert.True(shown.Wait(5000));
         }
     }
 }

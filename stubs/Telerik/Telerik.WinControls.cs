@@ -57,9 +57,9 @@ namespace Telerik.WinControls
 
     public enum RadMessageIcon
     {
-        Info,
-        Exclamation,
-        Error
+        Info = MessageBoxIcon.Information,
+        Exclamation = MessageBoxIcon.Exclamation,
+        Error = MessageBoxIcon.Error
     }
 
     public class RadMessageBoxSettings
@@ -74,9 +74,7 @@ namespace Telerik.WinControls
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon)
         {
-            var boxIcon = icon == RadMessageIcon.Error ? MessageBoxIcon.Error
-                : icon == RadMessageIcon.Exclamation ? MessageBoxIcon.Exclamation : MessageBoxIcon.Information;
-            return MessageBox.Show(owner, text, caption, buttons, boxIcon);
+            return MessageBox.Show(owner, text, caption, buttons, (MessageBoxIcon)icon);
         }
     }
 

@@ -1,7 +1,4 @@
 namespace AutomationMachine.UI.Common.Properties {
-    /// <summary>
-    ///   A strongly-typed resource class for the images shared by the console's controls.
-    /// </summary>
     public class GlobalResources {
         
         private static global::System.Resources.ResourceManager resourceMan;

@@ -133,10 +133,11 @@ namespace AutomationMachine.UI.Controls.AMControllers
             var content = _window.ContentControl;
             while (content.Controls.Count > 0)
                 content.Controls[0].Dispose();
-            content.Controls.Add(page == SettingsPage ? CreateSettingsPage(environment) : CreateDashboard(environment));
-            _window.DestinationControl.Text = page;
+            // Cleared before the page is added, so that a row the new page selects shows its details.
             _window.MultipleSelectionLabel.Visible = false;
             AMMetaDataController.Controller.ShowMetadata(null);
+            content.Controls.Add(page == SettingsPage ? CreateSettingsPage(environment) : CreateDashboard(environment));
+            _window.DestinationControl.Text = page;
             AMActionMenuController.Controller.SetActions(page == SettingsPage
                 ? new Dictionary<string, Action> { { "Save changes", SaveChanges }, { "Revert changes", RevertChanges } }
                 : new Dictionary<string, Action> { { "Refresh environment", RefreshEnvironment } });

@@ -1,7 +1,4 @@
 namespace AutomationMachine.UI.Controls.Properties {
-    /// <summary>
-    ///   A strongly-typed resource class for the texts shared by the console's controls.
-    /// </summary>
     public class GlobalResources {
         
         private static global::System.Resources.ResourceManager resourceMan;
