@@ -147,10 +147,10 @@ namespace AutomationMachine.GUI
             
             // Makes the top buttons flat and transparent, with a hand cursor and hover and press
             // colours.
-            SetTupButtonStyle(refreshControl);
-            SetTupButtonStyle(buttonNotification);
-            SetTupButtonStyle(buttonControl);
-            SetTupButtonStyle(buttonHelp);
+            SetTopButtonStyle(refreshControl);
+            SetTopButtonStyle(buttonNotification);
+            SetTopButtonStyle(buttonControl);
+            SetTopButtonStyle(buttonHelp);
             BackColor = AMColors.Color1();
             statusStrip1.BackColor = AMColors.Color1();
             ((FillPrimitive)statusStrip1.GetChildAt(0).GetChildAt(1)).BackColor = AMColors.Color1();
@@ -201,7 +201,7 @@ namespace AutomationMachine.GUI
         /// <summary>
         /// Each call adds handlers again, so a button styled twice would get two sets of handlers.
         /// </summary>
-        private void SetTupButtonStyle(Button button)
+        private void SetTopButtonStyle(Button button)
         {
             button.BackColor = Color.Transparent;
             button.MouseDown += this.TopButtonMouseDown;
